@@ -1,0 +1,13 @@
+using PlayFab.ClientModels;
+using UnityEngine;
+
+public class AccountConnectionManager : MonoBehaviour
+{
+    public static AccountConnectionManager Instance;
+    public GetAccountInfoResult playFabUser;
+
+    void Awake()
+    {
+        Instance = this;
+    }
+}
