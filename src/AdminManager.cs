@@ -87,8 +87,6 @@ public class AdminManager : MonoBehaviour
                 stateDropDownEntries.Add(FirebaseTransaction.StateToString(FirebaseTransaction.State.executed));
                 stateDropDown.AddOptions(stateDropDownEntries);
                 stateDropDown.value = (int)currentState;
-                string keyTmp = key;
-                string innerkeyTmp = innerKey;
                 stateDropDown.onValueChanged.AddListener(delegate (int pos)
                 {
                     FirebaseTransaction.State currentState =  FirebaseTransaction.State.pending;
@@ -109,7 +107,7 @@ public class AdminManager : MonoBehaviour
                         default:
                             break;
                     }
-                    FireBaseManager.Instance.UpdateTransaction(keyTmp, innerkeyTmp, FirebaseTransaction.StateToString(currentState), () => { Destroy(transactionClone); });
+                    FireBaseManager.Instance.UpdateTransaction(key, innerKey, FirebaseTransaction.StateToString(currentState), () => { Destroy(transactionClone); });
                 });
                 transactionClone.SetActive(true);
             }
