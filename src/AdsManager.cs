@@ -20,7 +20,6 @@ public class AdsManager : MonoBehaviour
 
    void RequestBanner()
     {
-        string adUnitId = this.adUnitId;
         bannerView = new BannerView(adUnitId, AdSize.Banner, AdPosition.Bottom);
 
         AdRequest request = new AdRequest.Builder().Build();
