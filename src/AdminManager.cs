@@ -89,25 +89,25 @@ public class AdminManager : MonoBehaviour
                 stateDropDown.value = (int)currentState;
                 stateDropDown.onValueChanged.AddListener(delegate (int pos)
                 {
-                    FirebaseTransaction.State currentState =  FirebaseTransaction.State.pending;
+                    FirebaseTransaction.State newState =  FirebaseTransaction.State.pending;
                     switch (pos)
                     {
                         case 0:
-                            currentState = FirebaseTransaction.State.pending;
+                            newState = FirebaseTransaction.State.pending;
                             break;
                         case 1:
-                            currentState = FirebaseTransaction.State.approved;
+                            newState = FirebaseTransaction.State.approved;
                             break;
                         case 2:
-                            currentState = FirebaseTransaction.State.canceled;
+                            newState = FirebaseTransaction.State.canceled;
                             break;
                         case 3:
-                            currentState = FirebaseTransaction.State.executed;
+                            newState = FirebaseTransaction.State.executed;
                             break;
                         default:
                             break;
                     }
-                    FireBaseManager.Instance.UpdateTransaction(key, innerKey, FirebaseTransaction.StateToString(currentState), () => { Destroy(transactionClone); });
+                    FireBaseManager.Instance.UpdateTransaction(key, innerKey, FirebaseTransaction.StateToString(newState), () => { Destroy(transactionClone); });
                 });
                 transactionClone.SetActive(true);
             }
